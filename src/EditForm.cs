@@ -97,7 +97,7 @@ namespace BelviTro
                             _tvItem.Group = groupName;
 
 
-                            Program.Tvform.FreshTvItem(_node, _tvItem, _oldGroup);
+                            SaveItem(_node, _tvItem, _oldGroup);
 
                             Close();
                         }
@@ -112,6 +112,14 @@ namespace BelviTro
             {
                 label1.Text = "请输入名称和地址";
             }
+        }
+
+        /// <summary>
+        /// Shows the checked item in the list: the edited node is refreshed in place.
+        /// </summary>
+        protected virtual void SaveItem(TreeNode node, TvItem item, string oldGroup)
+        {
+            Program.Tvform.FreshTvItem(node, item, oldGroup);
         }
 
         private void groupList_TextChanged(object sender, EventArgs e)

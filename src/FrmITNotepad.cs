@@ -16,9 +16,9 @@ namespace BelviTro
 {
     public partial class FrmItNotepad : CCWin.Skin_DevExpress
     {
-        private const string AppName = "BelviTro";
+        public const string AppName = "BelviTro";
         private static readonly log4net.ILog Logger = log4net.LogManager.GetLogger("LogFileAppender");
-        private const double AppVersion = 1.1;  // 版本
+        public const double AppVersion = 1.1;  // 版本
         [DllImport("user32.dll", SetLastError = true)]
         private static extern IntPtr SetParent(IntPtr hWndChild, IntPtr hWndNewParent);
         public static string AppPath = Application.StartupPath + "\\";
