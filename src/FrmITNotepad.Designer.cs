@@ -476,7 +476,7 @@ namespace BelviTro
             this.删除所有不可用节目ToolStripMenuItem1.Name = "删除所有不可用节目ToolStripMenuItem1";
             this.删除所有不可用节目ToolStripMenuItem1.Size = new System.Drawing.Size(184, 22);
             this.删除所有不可用节目ToolStripMenuItem1.Text = "删除所有不可用节目";
-            this.删除所有不可用节目ToolStripMenuItem1.Click += new System.EventHandler(this.永久删除ToolStripMenuItem_Click);
+            this.删除所有不可用节目ToolStripMenuItem1.Click += new System.EventHandler(this.删除所有不可用节目ToolStripMenuItem_Click);
             // 
             // opaqueLayer1
             // 

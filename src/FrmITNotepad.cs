@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.Threading;
@@ -335,7 +336,7 @@ namespace BelviTro
                 if (_playNode == null)
                 {
                     // 选择第一个节目
-                    foreach (TreeNode node in treeView1.Nodes)
+                    foreach (TreeNode node in treeView1.Nodes.Cast<TreeNode>().SelectMany(group => group.Nodes.Cast<TreeNode>()))
                     {
                         if (node.ImageIndex < TvStatus.Unusable)
                         {

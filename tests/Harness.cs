@@ -57,6 +57,7 @@ namespace BelviTro.Tests
                 }
                 context.Response.StatusCode = body == null ? 404 : 200;
                 byte[] bytes = Encoding.UTF8.GetBytes(body ?? "");
+                context.Response.ContentLength64 = bytes.Length;
                 context.Response.OutputStream.Write(bytes, 0, bytes.Length);
                 context.Response.Close();
             }
@@ -139,7 +140,8 @@ namespace BelviTro.Tests
             foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
             {
                 Messages.Add(Field<string>(box, "msgbox_text"));
-                Field<Button[]>(box, "buttons").First(b => b != null && b.DialogResult == Answer).PerformClick();
+                Button[] buttons = Field<Button[]>(box, "buttons").Where(b => b != null).ToArray();
+                (buttons.FirstOrDefault(b => b.DialogResult == Answer) ?? buttons[0]).PerformClick();
             }
         }
 
