@@ -452,6 +452,7 @@ namespace BelviTro
             {
                 if (tree.Text == item.Group)
                 {
+                    node.Remove();
                     tree.Nodes.Add(node);
                     break;
                 }
@@ -800,6 +801,7 @@ namespace BelviTro
                 foreach (TreeNode child in tree.Nodes)
                 {
                     item = (TvItem)child.Tag;
+                    item.IsDef = false;
                     if (item.Status == TvStatus.Default)
                     {
                         item.Status = TvStatus.Normal;
