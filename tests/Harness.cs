@@ -5,6 +5,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -23,6 +24,7 @@ namespace BelviTro.Tests
         private readonly HttpListener _listener = new HttpListener();
         public readonly Dictionary<string, string> Pages = new Dictionary<string, string>();
         public readonly List<string> Asked = new List<string>();
+        public readonly string Address;
 
         public Web()
         {
@@ -32,7 +34,8 @@ namespace BelviTro.Tests
             probe.Stop();
             _listener.Prefixes.Add("http://*:" + port + "/");
             _listener.Start();
-            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + port + "/");
+            Address = "http://127.0.0.1:" + port + "/";
+            WebRequest.DefaultWebProxy = new WebProxy(Address);
             new Thread(Serve) { IsBackground = true }.Start();
         }
 
@@ -88,6 +91,7 @@ namespace BelviTro.Tests
             File.WriteAllText(FrmItNotepad.TvDplPath, tvDpl);
             Web.Pages["http://channel.example/a"] = "stream";
             Web.Pages["http://channel.example/b"] = "stream";
+            Web.Pages["http://channel.example/c"] = "stream";
             Ui.Messages.Clear();
             _dialogs.Tick += (s, e) => Ui.AnswerDialogs();
             _dialogs.Start();
@@ -131,17 +135,25 @@ namespace BelviTro.Tests
     {
         public static readonly List<string> Messages = new List<string>();
         public static DialogResult Answer = DialogResult.OK;
+        public static string FileToOpen;
 
         /// <summary>
-        /// Answers each open message box with Answer and keeps its text in Messages.
+        /// Answers each open message box with Answer and keeps its text in Messages; a file
+        /// dialog opens FileToOpen.
         /// </summary>
         public static void AnswerDialogs()
         {
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "DialogForm").ToList())
+            {
+                object dialog = Field<object>(form, "owner");
+                Field<ComboBox>(dialog, "fileNameComboBox").Text = FileToOpen;
+                Field<Button>(dialog, "openSaveButton").PerformClick();
+            }
             foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
             {
                 Messages.Add(Field<string>(box, "msgbox_text"));
                 Button[] buttons = Field<Button[]>(box, "buttons").Where(b => b != null).ToArray();
-                (buttons.FirstOrDefault(b => b.DialogResult == Answer) ?? buttons[0]).PerformClick();
+                (buttons.FirstOrDefault(b => b.Text == Answer.ToString()) ?? buttons[0]).PerformClick();
             }
         }
 
@@ -175,10 +187,81 @@ namespace BelviTro.Tests
         /// <summary>
         /// Calls an event handler of the form as its control calls it.
         /// </summary>
-        public static void Click(object target, string handler)
+        public static void Click(object target, string handler, object sender = null, EventArgs e = null)
         {
             target.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(target, new object[] { null, EventArgs.Empty });
+                .Invoke(target, new[] { sender, e ?? EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// Asks the top-level X window whose title ends with title to close, as a window
+        /// manager's close button does (WM_DELETE_WINDOW).
+        /// </summary>
+        public static void CloseWindow(string title)
+        {
+            IntPtr display = XOpenDisplay(IntPtr.Zero), root, parent, children, name;
+            int count;
+            XQueryTree(display, XDefaultRootWindow(display), out root, out parent, out children, out count);
+            for (int i = 0; i < count; i++)
+            {
+                IntPtr window = Marshal.ReadIntPtr(children, i * IntPtr.Size);
+                if (XFetchName(display, window, out name) != 0 && Marshal.PtrToStringAnsi(name).EndsWith(title))
+                {
+                    ClientMessage message = new ClientMessage
+                    {
+                        Type = 33,
+                        Window = window,
+                        MessageType = XInternAtom(display, "WM_PROTOCOLS", false),
+                        Format = 32,
+                        Data = XInternAtom(display, "WM_DELETE_WINDOW", false)
+                    };
+                    XSendEvent(display, window, false, IntPtr.Zero, ref message);
+                }
+            }
+            XCloseDisplay(display);
+        }
+
+        [StructLayout(LayoutKind.Sequential, Size = 192)]
+        private struct ClientMessage
+        {
+            public int Type;
+            public IntPtr Serial;
+            public int SendEvent;
+            public IntPtr Display;
+            public IntPtr Window;
+            public IntPtr MessageType;
+            public int Format;
+            public IntPtr Data;
+        }
+
+        [DllImport("libX11.so.6")]
+        private static extern IntPtr XOpenDisplay(IntPtr name);
+
+        [DllImport("libX11.so.6")]
+        private static extern int XCloseDisplay(IntPtr display);
+
+        [DllImport("libX11.so.6")]
+        private static extern IntPtr XDefaultRootWindow(IntPtr display);
+
+        [DllImport("libX11.so.6")]
+        private static extern int XQueryTree(IntPtr display, IntPtr window, out IntPtr root, out IntPtr parent, out IntPtr children, out int count);
+
+        [DllImport("libX11.so.6")]
+        private static extern int XFetchName(IntPtr display, IntPtr window, out IntPtr name);
+
+        [DllImport("libX11.so.6")]
+        private static extern IntPtr XInternAtom(IntPtr display, string name, bool onlyIfExists);
+
+        [DllImport("libX11.so.6")]
+        private static extern int XSendEvent(IntPtr display, IntPtr window, bool propagate, IntPtr mask, ref ClientMessage message);
+
+        /// <summary>
+        /// Raises an event of a control (OnClick, OnMouseUp, ...) as user input does.
+        /// </summary>
+        public static void Raise(Control control, string onEvent, EventArgs e = null)
+        {
+            control.GetType().GetMethod(onEvent, BindingFlags.Instance | BindingFlags.NonPublic, null,
+                new[] { e == null ? typeof(EventArgs) : e.GetType() }, null).Invoke(control, new object[] { e ?? EventArgs.Empty });
         }
     }
 }
