@@ -296,6 +296,20 @@ namespace BelviTro.Tests
         }
 
         [Fact]
+        public void TheUpdateCheckAnnouncesANewerVersion()
+        {
+            using (Player player = new Player(StartTests.TvDpl))
+            {
+                FrmItNotepad.UpdateXml = Path.Combine(player.Dir, "update.xml");
+                File.WriteAllText(FrmItNotepad.UpdateXml, "<update><url>http://update.example/v.xml</url></update>");
+                player.Web.Pages["http://update.example/v.xml"] = "<update><version>1.2</version><download>http://update.example/b.zip</download></update>";
+                Ui.Click(player.Form, "timer2_Tick");
+                Ui.Pump(() => Ui.Messages.Any());
+                Assert.Equal("BelviTro 已发布新版本 v1.2，请到 http://update.example/b.zip 下载。", Ui.Messages.Single());
+            }
+        }
+
+        [Fact]
         public void TheListIsSavedOnClose()
         {
             using (Player player = new Player(StartTests.TvDpl))
