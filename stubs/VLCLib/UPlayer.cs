@@ -37,6 +37,9 @@ namespace VLCLib
             }
         }
 
+        /// <summary>
+        /// The X connection stays open: a redirection lasts as long as the connection that asked for it.
+        /// </summary>
         private void RedirectTransparentControls()
         {
             Form form = FindForm();
