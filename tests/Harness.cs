@@ -187,10 +187,10 @@ namespace BelviTro.Tests
         /// <summary>
         /// Calls an event handler of the form as its control calls it.
         /// </summary>
-        public static void Click(object target, string handler, object sender = null, EventArgs e = null)
+        public static void Click(object target, string handler)
         {
             target.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(target, new[] { sender, e ?? EventArgs.Empty });
+                .Invoke(target, new object[] { null, EventArgs.Empty });
         }
 
         /// <summary>
