@@ -281,11 +281,14 @@ namespace BelviTro
         {
             TreeNode children;
             TreeNode parentNode = null;
+            TreeNode defNode = null;
             // pNodes maps each group name to its tree node, so items from one group stay together
             // in one parent node even when they are spread through TvItems.
             Dictionary<string, TreeNode> pNodes = new Dictionary<string, TreeNode>();
             treeView1.BeginInvoke(new MethodInvoker(() =>
             {
+                // A re-render gives the playing channel a new node, found by its item.
+                TvItem playItem = _playNode == null ? null : (TvItem)_playNode.Tag;
                 treeView1.Nodes.Clear();
                 // Numbering runs across all groups in list order, so the third item overall is
                 // labelled "3." whatever its group.
@@ -322,16 +325,24 @@ namespace BelviTro
                         Tag = it
                     };
                     parentNode.Nodes.Add(children);
-                    // Default Play List
-                    if (_playNode == null && it.IsDef == true)
+                    // Default Play List: only the first default counts
+                    if (defNode == null && it.IsDef == true)
                     {
-                        _playNode = children;
+                        defNode = children;
                     }
-                    else if (_playNode != null && it.IsDef == true)
+                    else if (defNode != null && it.IsDef == true)
                     {
                         it.IsDef = false;
                     }
+                    if (it == playItem)
+                    {
+                        _playNode = children;
+                    }
                     index++;
+                }
+                if (playItem == null)
+                {
+                    _playNode = defNode;
                 }
                 if (_playNode == null)
                 {

@@ -191,6 +191,23 @@ namespace BelviTro.Tests
         }
 
         [Fact]
+        public void ImportKeepsTheDefaultAndThePlayingChannel()
+        {
+            using (Player player = new Player(StartTests.TvDpl))
+            {
+                player.Tree.SelectedNode = player.Channel("甲台");
+                Menu(player, "设置为默认频道ToolStripMenuItem").PerformClick();
+                Ui.FileToOpen = Path.Combine(player.Dir, "more.dpl");
+                File.WriteAllText(Ui.FileToOpen, "DAUMPLAYLIST\n" + Dead);
+                Menu(player, "从DPL文件导入ToolStripMenuItem").PerformClick();
+                Ui.Pump(() => player.Channels.Count() == 3);
+                Assert.Equal(System.Drawing.Color.Red, player.Channel("乙台").ForeColor);
+                player.Form.Close();
+                Assert.Contains("playname=http://channel.example/a\n", File.ReadAllText(FrmItNotepad.TvDplPath));
+            }
+        }
+
+        [Fact]
         public void UpdateFromTheServerShowsItsNewChannels()
         {
             using (Player player = new Player(StartTests.TvDpl, "DAUMPLAYLIST\n1*file*http://channel.example/a\n1*title*甲台\n"))
