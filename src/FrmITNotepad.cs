@@ -1069,34 +1069,35 @@ namespace BelviTro
                 return;
             }
 
+            int pos = -1;
             foreach (TreeNode tree in treeView1.Nodes)
             {
                 for (int i = 0; i < tree.Nodes.Count; i++)
                 {
                     var node = tree.Nodes[i];
-                    // Repeating the same key continues after the last hit. Positions up to
-                    // _prevIndex are skipped in each group.
-                    if (_prevKey == key && _prevIndex >= i)
+                    pos++;
+                    // Repeating the same key continues after the last hit. pos counts the channels
+                    // of all groups in list order, and positions up to _prevIndex are skipped.
+                    if (_prevKey == key && _prevIndex >= pos)
                     {
                         continue;
                     }
                     if (node.Text.Contains(key))
                     {
                         treeView1.SelectedNode = node;
-                        _prevIndex = i;
+                        _prevIndex = pos;
                         _prevKey = key;
                         treeView1.Focus();
                         return;
                     }
-                    // When a group has been scanned to its end, _prevIndex becomes -1 so that the
-                    // next group is searched from its first node.
-                    if (i >= tree.Nodes.Count - 1)
-                    {
-                        _prevIndex = -1;
-                    }
                     _prevKey = key;
                 }
+            }
+            // After the last match the search starts again from the top.
+            if (_prevIndex >= 0)
+            {
                 _prevIndex = -1;
+                search_Click(sender, e);
             }
         }
         // 添加本地视频

@@ -92,6 +92,7 @@ namespace BelviTro.Tests
             Web.Pages["http://channel.example/a"] = "stream";
             Web.Pages["http://channel.example/b"] = "stream";
             Web.Pages["http://channel.example/c"] = "stream";
+            Web.Pages["http://channel.example/d"] = "stream";
             Ui.Messages.Clear();
             _dialogs.Tick += (s, e) => Ui.AnswerDialogs();
             _dialogs.Start();

@@ -239,7 +239,8 @@ namespace BelviTro.Tests
         public void SearchStepsThroughTheMatches()
         {
             string tvDpl = "DAUMPLAYLIST\n1*file*http://channel.example/a\n1*title*央视一\n1*group*甲\n"
-                + "2*file*http://channel.example/b\n2*title*央视二\n2*group*甲\n3*file*http://channel.example/c\n3*title*央视三\n3*group*乙\n";
+                + "2*file*http://channel.example/b\n2*title*央视二\n2*group*甲\n3*file*http://channel.example/c\n3*title*央视三\n3*group*乙\n"
+                + "4*file*http://channel.example/d\n4*title*央视四\n4*group*乙\n";
             using (Player player = new Player(tvDpl))
             {
                 SkinTextBox key = Ui.Field<SkinTextBox>(player.Form, "text_name");
@@ -251,6 +252,10 @@ namespace BelviTro.Tests
                 Assert.Equal("2.央视二", player.Tree.SelectedNode.Text);
                 search.PerformClick();
                 Assert.Equal("3.央视三", player.Tree.SelectedNode.Text);
+                search.PerformClick();
+                Assert.Equal("4.央视四", player.Tree.SelectedNode.Text);
+                search.PerformClick();
+                Assert.Equal("1.央视一", player.Tree.SelectedNode.Text);
                 key.Text = " ";
                 search.PerformClick();
                 key.Text = "央视";
