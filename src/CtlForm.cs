@@ -105,8 +105,8 @@ namespace BelviTro
             bar_time.Enabled = true;
             double totalTime = Program.Tvform.GetPlayer().GetDuration();
             double postTime = Program.Tvform.GetPlayer().GetPlayTime();
-            // Position as a percentage: 90 of 360 gives 25.
-            var duration = (int)((postTime / totalTime) * 100);
+            // Position as a percentage: 90 of 360 gives 25. Without a duration yet it is 0.
+            var duration = totalTime > 0 ? (int)((postTime / totalTime) * 100) : 0;
             bar_time.Value = duration;
 
             // Reaching the exact end marks the item finished. A zero duration never counts as
@@ -178,7 +178,8 @@ namespace BelviTro
             {
                 b_volume.BackgroundImage = Properties.Resources.audio_24;
                 b_volume.BorderStyle = _inVolumeBtn ? BorderStyle.FixedSingle : BorderStyle.None;
-                bar_volume.Value = tempVolume;
+                // With no saved volume (the bar was dragged to its minimum) it stays at the minimum.
+                bar_volume.Value = Math.Max(tempVolume, bar_volume.Minimum);
                 SetVolume(bar_volume.Value);
                 tempVolume = -1;
             }

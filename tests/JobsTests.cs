@@ -299,6 +299,10 @@ namespace BelviTro.Tests
                 Assert.Equal(5, vlc.GetVolume());
                 Ui.Raise(Ui.Field<PictureBox>(bar, "b_volume"), "OnClick");
                 Assert.Equal(40, vlc.GetVolume());
+                volume.Value = 5;
+                Ui.Raise(volume, "OnMouseUp", up);
+                Ui.Raise(Ui.Field<PictureBox>(bar, "b_volume"), "OnClick");
+                Assert.Equal(5, vlc.GetVolume());
                 time.Value = 50;
                 Ui.Raise(time, "OnMouseUp", up);
                 Ui.Pump(() => vlc.GetPlayTime() >= 9);
