@@ -116,15 +116,19 @@ namespace BelviTro
                     {
                         return;
                     }
-                    gifBox1.Visible = false;
-                    _checkRun = false;
+                    // A channel left before its check failed does not clear the new one's state.
+                    if (node == _playNode)
+                    {
+                        gifBox1.Visible = false;
+                        _checkRun = false;
+                    }
                     item.Status = TvStatus.Unusable;
                     node.ImageIndex = TvStatus.Unusable;
                     if (!node.Text.EndsWith("(不可用)"))
                     {
                         node.Text = node.Text + "(不可用)";
                     }
-                    MessageBox.Show(this, _playNode.Text + " 不可播放，可能服务已关闭.");
+                    MessageBox.Show(this, node.Text + " 不可播放，可能服务已关闭.");
                 }));
             });
         }
@@ -237,7 +241,7 @@ namespace BelviTro
                 string json = NetUtil.ReadNetFile("http://tvlist.example/tv/video.list");
                 if (TvItems.Count == 0 && string.IsNullOrWhiteSpace(json))
                 {
-                    MessageBox.Show(this, "数据加载异常，请检查网络情况.");
+                    BeginInvoke(new MethodInvoker(() => MessageBox.Show(this, "数据加载异常，请检查网络情况.")));
                     return;
                 }
                 CompareResult result = NetUtil.IsNew(json, update);
@@ -545,11 +549,11 @@ namespace BelviTro
                                                 treeNode.Text = treeNode.Text + "(不可用)";
                                             }
                                         }
-                                        else if (tvItem.Status != TvStatus.Normal)
+                                        else if (tvItem.Status != TvStatus.Normal && tvItem.Status != TvStatus.Default)
                                         {
                                             tvItem.Status = TvStatus.Normal;
                                             // A node that recovers keeps the playing icon if it is
-                                            // the current channel.
+                                            // the current channel. A default channel stays default.
                                             treeNode.ImageIndex = treeNode == _playNode ? TvStatus.Playing : TvStatus.Normal;
                                         }
                                     }
@@ -674,6 +678,7 @@ namespace BelviTro
             SetParent(panel1.Handle, Handle);
             panel2.Visible = true;
             btn_hide.Text = "隐藏侧边栏";
+            隐藏侧边栏ToolStripMenuItem.Text = "隐藏侧边栏";
             // 2 and 38 are the panel's designer position. Width and height leave room for panel2
             // and the title area.
             panel1.Left = 2;
@@ -693,7 +698,7 @@ namespace BelviTro
         // 窗口按键弹起
         private void frmITNotepad_KeyUp(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode != Keys.Escape)
+            if (e.KeyCode != Keys.Escape || !_isScreen)
             {
                 return;
             }
@@ -740,7 +745,8 @@ namespace BelviTro
             }
             // 对已经恢复的节目进行恢复
             gifBox1.Visible = false;
-            if (_playNode == null)
+            // A network channel whose check failed or stalled (_checkRun cleared) stays marked.
+            if (_playNode == null || (!_checkRun && !_isLocalFile))
             {
                 return;
             }
@@ -753,7 +759,7 @@ namespace BelviTro
             _playNode.ImageIndex = TvStatus.Playing;
             if (_playNode.Text.EndsWith("(不可用)"))
             {
-                _playNode.Text = tvItem.Title;
+                _playNode.Text = _playNode.Text.Replace("(不可用)", "");
             }
         }
         // tree的点击事件，主要用来处理右键
@@ -816,6 +822,7 @@ namespace BelviTro
                     if (item.Status == TvStatus.Default)
                     {
                         item.Status = TvStatus.Normal;
+                        child.ImageIndex = child == _playNode ? TvStatus.Playing : TvStatus.Normal;
                     }
                 }
             }
@@ -844,7 +851,7 @@ namespace BelviTro
                     MessageBox.Show(this, "本地视频不支持手机观看");
                     return;
                 }
-                json = YSHttpHelper.Get("http://api.ft12.com/api.php?url=" + item.Url, Encoding.UTF8, 300, "", null, "", true, null, false);
+                json = YSHttpHelper.Get("http://api.ft12.com/api.php?url=" + Uri.EscapeDataString(item.Url), Encoding.UTF8, 300, "", null, "", true, null, false);
                 // An empty reply leaves nothing to encode, so the dialog is not opened.
                 if (string.IsNullOrWhiteSpace(json))
                 {
@@ -1109,7 +1116,7 @@ namespace BelviTro
                 Title = "选择视频文件（支持多个）",
                 CheckFileExists = true,
                 Filter = "All|*.avi;*.wmv;*.mp4;*.mkv;*.rmvb;*.mov;*.3gp;*.vob;*.mpeg" +
-                 "|*.avi|*.avi|*.wmv|*.mp4|*.mkv|*.mkv|*.rmvb|*.rmvb|*.mov|*.mov|*.3gp|*.3gp|*.vob|*.vob|*.mpeg|*.mpeg"
+                 "|*.avi|*.avi|*.wmv|*.wmv|*.mp4|*.mp4|*.mkv|*.mkv|*.rmvb|*.rmvb|*.mov|*.mov|*.3gp|*.3gp|*.vob|*.vob|*.mpeg|*.mpeg"
             };
             DialogResult result = fileDialog.ShowDialog();
             if (result != DialogResult.OK)

@@ -31,6 +31,9 @@ namespace BelviTro.Tests
                 Ui.Raise(player.Tree, "OnNodeMouseDoubleClick", new TreeNodeMouseClickEventArgs(player.Tree.SelectedNode, MouseButtons.Left, 2, 0, 0));
                 Ui.Pump(() => Ui.Messages.Any());
                 Assert.Equal("3.丙台(不可用) 不可播放，可能服务已关闭.", Ui.Messages.Single());
+                Stopwatch wait = Stopwatch.StartNew();
+                Ui.Pump(() => wait.ElapsedMilliseconds > 2500);
+                Assert.Equal("3.丙台(不可用)", player.Channel("丙台").Text);
                 Assert.Equal(TvStatus.Unusable, ((TvItem)player.Channel("丙台").Tag).Status);
             }
         }
@@ -109,7 +112,7 @@ namespace BelviTro.Tests
             string local = typeof(EditForm).Assembly.Location;
             using (Player player = new Player(StartTests.TvDpl + "3*file*" + local + "\n3*title*本地\n3*group*本地文件\n"))
             {
-                player.Web.Pages["http://api.ft12.com/api.php?url=http://channel.example/a"] = "http://api.ft12.com/7";
+                player.Web.Pages["http://api.ft12.com/api.php?url=http%3A%2F%2Fchannel.example%2Fa"] = "http://api.ft12.com/7";
                 player.Tree.SelectedNode = player.Channel("本地");
                 Menu(player, "手机上观看ToolStripMenuItem").PerformClick();
                 Assert.Equal("本地视频不支持手机观看", Ui.Messages.Single());
@@ -125,13 +128,16 @@ namespace BelviTro.Tests
         [Fact]
         public void SetDefaultChannelIsSavedAsTheOneToPlay()
         {
-            using (Player player = new Player(StartTests.TvDpl))
+            using (Player player = new Player(StartTests.TvDpl + "3*file*http://channel.example/c\n3*title*丙台\n3*group*新闻\n"))
             {
                 player.Tree.SelectedNode = player.Channel("甲台");
                 Menu(player, "设置为默认频道ToolStripMenuItem").PerformClick();
                 Assert.Equal(TvStatus.Default, player.Channel("甲台").ImageIndex);
+                player.Tree.SelectedNode = player.Channel("丙台");
+                Menu(player, "设置为默认频道ToolStripMenuItem").PerformClick();
+                Assert.Equal(TvStatus.Normal, player.Channel("甲台").ImageIndex);
                 player.Form.Close();
-                Assert.Contains("playname=http://channel.example/a\n", File.ReadAllText(FrmItNotepad.TvDplPath));
+                Assert.Contains("playname=http://channel.example/c\n", File.ReadAllText(FrmItNotepad.TvDplPath));
             }
         }
 
