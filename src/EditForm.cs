@@ -84,6 +84,11 @@ namespace BelviTro
                 // BeginInvoke so the controls are touched on the UI thread.
                 NetUtil.CheckUrl(url, s =>
                 {
+                    // Closing the form before the check returns cancels the edit.
+                    if (IsDisposed)
+                    {
+                        return;
+                    }
                     BeginInvoke(new MethodInvoker(() =>
                     {
                         button1.Enabled = true;

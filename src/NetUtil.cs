@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
+using System.Threading;
 using System.Web;
 using YSTools;
 
@@ -198,21 +199,24 @@ namespace BelviTro {
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri(url));
                 request.ReadWriteTimeout = 5000;
                 request.Timeout = 5000;
-                request.BeginGetResponse(a => {
+                IAsyncResult result = request.BeginGetResponse(a => {
+                    string text;
                     try {
                         HttpWebRequest req = (HttpWebRequest)a.AsyncState;
                         HttpWebResponse res = (HttpWebResponse)req.EndGetResponse(a);
                         using (StreamReader sr = new StreamReader(res.GetResponseStream())) {
-                            string text = sr.ReadToEnd();
-                            callback(text);
+                            text = sr.ReadToEnd();
                         }
                     } catch (Exception ex) {
                         Logger.Error("Check Error 1", ex);
                         // Every failure reports an empty string, the same as an empty response
                         // body.
-                        callback("");
+                        text = "";
                     }
+                    callback(text);
                 }, request);
+                // Timeout does not apply to an asynchronous request, so it is aborted after it.
+                ThreadPool.RegisterWaitForSingleObject(result.AsyncWaitHandle, (state, timedOut) => { if (timedOut) request.Abort(); }, null, request.Timeout, true);
             } catch (Exception ex) {
                 Logger.Error("Check Error 2", ex);
                 callback("");
