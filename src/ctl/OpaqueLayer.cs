@@ -62,6 +62,8 @@ namespace BelviTro.ctl
             height = this.Size.Height;
             e.Graphics.DrawRectangle(pen, 0, 0, width, height);
             e.Graphics.FillRectangle(brush, 0, 0, width, height);
+            pen.Dispose();
+            brush.Dispose();
         }
 
         /// <summary>
