@@ -78,7 +78,7 @@ namespace BelviTro
             this.sysMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.添加节目ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.从DPL文件导入ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.清空本地所有节目ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.从服务器同步节目ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.添加本地视频文件ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.删除所有不可用节目ToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.opaqueLayer1 = new BelviTro.ctl.OpaqueLayer();
@@ -331,7 +331,7 @@ namespace BelviTro
             this.btn_hide.TabIndex = 11;
             this.btn_hide.Text = "隐藏侧边栏";
             this.btn_hide.UseVisualStyleBackColor = false;
-            this.btn_hide.Click += new System.EventHandler(this.toolStripMenuItem1_Click);
+            this.btn_hide.Click += new System.EventHandler(this.btn_hide_Click);
             // 
             // time
             // 
@@ -357,7 +357,7 @@ namespace BelviTro
             this.btn_add.TabIndex = 14;
             this.btn_add.Text = "菜单";
             this.btn_add.UseVisualStyleBackColor = false;
-            this.btn_add.Click += new System.EventHandler(this.button3_Click);
+            this.btn_add.Click += new System.EventHandler(this.btn_add_Click);
             // 
             // gifBox1
             // 
@@ -437,7 +437,7 @@ namespace BelviTro
             this.sysMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.添加节目ToolStripMenuItem,
             this.从DPL文件导入ToolStripMenuItem,
-            this.清空本地所有节目ToolStripMenuItem,
+            this.从服务器同步节目ToolStripMenuItem,
             this.添加本地视频文件ToolStripMenuItem,
             this.删除所有不可用节目ToolStripMenuItem1});
             this.sysMenu.Name = "sysMenu";
@@ -457,12 +457,12 @@ namespace BelviTro
             this.从DPL文件导入ToolStripMenuItem.Text = "从.dpl文件导入";
             this.从DPL文件导入ToolStripMenuItem.Click += new System.EventHandler(this.从DPL文件导入ToolStripMenuItem_Click);
             // 
-            // 清空本地所有节目ToolStripMenuItem
+            // 从服务器同步节目ToolStripMenuItem
             // 
-            this.清空本地所有节目ToolStripMenuItem.Name = "清空本地所有节目ToolStripMenuItem";
-            this.清空本地所有节目ToolStripMenuItem.Size = new System.Drawing.Size(184, 22);
-            this.清空本地所有节目ToolStripMenuItem.Text = "从服务器更新节目";
-            this.清空本地所有节目ToolStripMenuItem.Click += new System.EventHandler(this.从服务器同步节目ToolStripMenuItem_Click);
+            this.从服务器同步节目ToolStripMenuItem.Name = "从服务器同步节目ToolStripMenuItem";
+            this.从服务器同步节目ToolStripMenuItem.Size = new System.Drawing.Size(184, 22);
+            this.从服务器同步节目ToolStripMenuItem.Text = "从服务器更新节目";
+            this.从服务器同步节目ToolStripMenuItem.Click += new System.EventHandler(this.从服务器同步节目ToolStripMenuItem_Click);
             // 
             // 添加本地视频文件ToolStripMenuItem
             // 
@@ -517,10 +517,10 @@ namespace BelviTro
             this.Text = "      隐心网络电视机";
             this.TitleCenter = false;
             this.TitleColor = System.Drawing.Color.WhiteSmoke;
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Preview_FormClosing);
-            this.Load += new System.EventHandler(this.config_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmItNotepad_FormClosing);
+            this.Load += new System.EventHandler(this.FrmItNotepad_Load);
             this.SizeChanged += new System.EventHandler(this.FrmItNotepad_SizeChanged);
-            this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.frmITNotepad_KeyUp);
+            this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.FrmItNotepad_KeyUp);
             this.treeMenu.ResumeLayout(false);
             this.panel1.ResumeLayout(false);
             this.panel2.ResumeLayout(false);
@@ -565,7 +565,7 @@ namespace BelviTro
         private System.Windows.Forms.ContextMenuStrip sysMenu;
         private System.Windows.Forms.ToolStripMenuItem 添加节目ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 删除所有不可用节目ToolStripMenuItem1;
-        private System.Windows.Forms.ToolStripMenuItem 清空本地所有节目ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 从服务器同步节目ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 从DPL文件导入ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 添加本地视频文件ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem currItemToolStripMenuItem;

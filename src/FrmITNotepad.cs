@@ -28,11 +28,11 @@ namespace BelviTro
         public static List<TvItem> TvItems;
         private TreeNode _playNode;
         /// <summary>
-        /// _not is the node whose stall has already been reported. _notIndex counts one-second
-        /// ticks without sound.
+        /// _reportedNode is the node whose stall has already been reported. _silentTicks counts
+        /// one-second ticks without sound.
         /// </summary>
-        private TreeNode _not = null;
-        private int _notIndex = 0;
+        private TreeNode _reportedNode = null;
+        private int _silentTicks = 0;
         private bool _checkRun = false;
         private bool _formClose = false;
         private bool _isScreen = false;
@@ -92,8 +92,8 @@ namespace BelviTro
             currItem2ToolStripMenuItem.Text = string.Format("《{0}》", item.Title);
             // Resets the stall watch in timer1_Tick so the new channel gets its own count of
             // silent ticks and its own message.
-            _not = null;
-            _notIndex = 0;
+            _reportedNode = null;
+            _silentTicks = 0;
             gifBox1.Visible = true;
             _isPlayed = true;
             // Local files are played without a URL check. _isLocalFile also makes IsNetTv report
@@ -133,7 +133,7 @@ namespace BelviTro
             });
         }
         // 窗体关闭
-        private void Preview_FormClosing(object sender, FormClosingEventArgs e)
+        private void FrmItNotepad_FormClosing(object sender, FormClosingEventArgs e)
         {
             _formClose = true;
             // On an external run the list came from a file the user opened, so it is not saved
@@ -144,7 +144,7 @@ namespace BelviTro
             }
         }
         // 配置加载的时候
-        private void config_Load(object sender, EventArgs e)
+        private void FrmItNotepad_Load(object sender, EventArgs e)
         {
             string commandStr = Environment.CommandLine;
             string[] ss = commandStr.Split('\"');
@@ -238,13 +238,13 @@ namespace BelviTro
                     // that already exists.
                     TvItems = NetUtil.LoadConfig(TvDplPath);
                 }
-                string json = NetUtil.ReadNetFile("http://tvlist.example/tv/video.list");
-                if (TvItems.Count == 0 && string.IsNullOrWhiteSpace(json))
+                string content = NetUtil.ReadNetFile("http://tvlist.example/tv/video.list");
+                if (TvItems.Count == 0 && string.IsNullOrWhiteSpace(content))
                 {
                     BeginInvoke(new MethodInvoker(() => MessageBox.Show(this, "数据加载异常，请检查网络情况.")));
                     return;
                 }
-                CompareResult result = NetUtil.IsNew(json, update);
+                CompareResult result = NetUtil.IsNew(content, update);
                 // Server items are merged only when the local list is empty or IsNew reports a
                 // newer list. Items whose Url already exists are skipped, so local edits to those
                 // entries are kept.
@@ -272,7 +272,7 @@ namespace BelviTro
                     }
                     TvItems.AddRange(newItems);
                     // The server copy is stored only after a merge has taken place.
-                    NetUtil.SaveServerData(json);
+                    NetUtil.SaveServerData(content);
                 }
                 RenderTvList(isFirst);
             });
@@ -366,7 +366,7 @@ namespace BelviTro
                     treeView1.SelectedNode = _playNode;
                     _playNode.ForeColor = Color.Red;
                     _playNode.BackColor = Color.Bisque;
-                    _playNode.ImageIndex = 1;
+                    _playNode.ImageIndex = TvStatus.Playing;
                     // Playback and the background link check start only on the first render.
                     // Re-renders from sync or import just restore the highlight.
                     if (isFirst)
@@ -420,7 +420,7 @@ namespace BelviTro
             // created only when none exists, and only in that case does the node become selected.
             TreeNode node = new TreeNode(item.Index + "." + item.Title)
             {
-                ImageIndex = 0,
+                ImageIndex = TvStatus.Normal,
                 Tag = item
             };
             bool addSucess = false;
@@ -519,16 +519,14 @@ namespace BelviTro
                             {
                                 continue;
                             }
-                            TvItem tvsItem = ((TvItem)node.Tag);
-                            if (tvsItem.Status == TvStatus.Unusable)
+                            TvItem tvItem = ((TvItem)node.Tag);
+                            if (tvItem.Status == TvStatus.Unusable)
                             {
                                 continue;
                             }
                             toRun = true;
                             cur++;
-                            TvItem tvItem = tvsItem;
-                            TreeNode treeNode = node;
-                            NetUtil.CheckUrl(tvsItem.Url, (s) =>
+                            NetUtil.CheckUrl(tvItem.Url, (s) =>
                             {
                                 // After the form starts closing, results are dropped so that
                                 // nothing is invoked on a disposed tree.
@@ -543,10 +541,10 @@ namespace BelviTro
                                         if (string.IsNullOrWhiteSpace(s))
                                         {
                                             tvItem.Status = TvStatus.Unusable;
-                                            treeNode.ImageIndex = TvStatus.Unusable;
-                                            if (!treeNode.Text.EndsWith("(不可用)"))
+                                            node.ImageIndex = TvStatus.Unusable;
+                                            if (!node.Text.EndsWith("(不可用)"))
                                             {
-                                                treeNode.Text = treeNode.Text + "(不可用)";
+                                                node.Text = node.Text + "(不可用)";
                                             }
                                         }
                                         else if (tvItem.Status != TvStatus.Normal && tvItem.Status != TvStatus.Default)
@@ -554,7 +552,7 @@ namespace BelviTro
                                             tvItem.Status = TvStatus.Normal;
                                             // A node that recovers keeps the playing icon if it is
                                             // the current channel. A default channel stays default.
-                                            treeNode.ImageIndex = treeNode == _playNode ? TvStatus.Playing : TvStatus.Normal;
+                                            node.ImageIndex = node == _playNode ? TvStatus.Playing : TvStatus.Normal;
                                         }
                                     }
                                     catch
@@ -596,7 +594,7 @@ namespace BelviTro
             Playing(node);
         }
         // 设置侧边栏的隐藏和显示
-        private void toolStripMenuItem1_Click(object sender, EventArgs e)
+        private void btn_hide_Click(object sender, EventArgs e)
         {
             SetRightPanel();
         }
@@ -696,7 +694,7 @@ namespace BelviTro
             _isScreen = false;
         }
         // 窗口按键弹起
-        private void frmITNotepad_KeyUp(object sender, KeyEventArgs e)
+        private void FrmItNotepad_KeyUp(object sender, KeyEventArgs e)
         {
             if (e.KeyCode != Keys.Escape || !_isScreen)
             {
@@ -713,19 +711,19 @@ namespace BelviTro
         {
             time.Text = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             // timer1 ticks once a second. While a URL check is pending and the player reports
-            // volume -1, _notIndex counts ticks. On the sixth such tick (_notIndex > 5), the
-            // channel is marked unusable.
+            // volume -1, _silentTicks counts ticks. On the sixth such tick (_silentTicks > 5),
+            // the channel is marked unusable.
             if (_checkRun && uPlayer1.GetVolume() == -1)
             {
-                _notIndex++;
-                // _not holds the node already reported, so the message is shown only once per
-                // Playing call.
-                if (_not != null || _notIndex <= 5)
+                _silentTicks++;
+                // _reportedNode holds the node already reported, so the message is shown only
+                // once per Playing call.
+                if (_reportedNode != null || _silentTicks <= 5)
                 {
                     return;
                 }
                 gifBox1.Visible = false;
-                _not = _playNode;
+                _reportedNode = _playNode;
                 _checkRun = false;
                 TreeNode node = treeView1.SelectedNode;
                 // The item is marked only if the stalled node is still the selected one. The
@@ -844,20 +842,19 @@ namespace BelviTro
             try
             {
                 TvItem item = (TvItem)node.Tag;
-                string json = "";
                 // Local files have no URL a phone could open, so no QR code is requested for them.
                 if (File.Exists(item.Url))
                 {
                     MessageBox.Show(this, "本地视频不支持手机观看");
                     return;
                 }
-                json = YSHttpHelper.Get("http://api.ft12.com/api.php?url=" + Uri.EscapeDataString(item.Url), Encoding.UTF8, 300, "", null, "", true, null, false);
+                string shortUrl = YSHttpHelper.Get("http://api.ft12.com/api.php?url=" + Uri.EscapeDataString(item.Url), Encoding.UTF8, 300, "", null, "", true, null, false);
                 // An empty reply leaves nothing to encode, so the dialog is not opened.
-                if (string.IsNullOrWhiteSpace(json))
+                if (string.IsNullOrWhiteSpace(shortUrl))
                 {
                     return;
                 }
-                QrcodeForm frm = new QrcodeForm(json);
+                QrcodeForm frm = new QrcodeForm(shortUrl);
                 frm.Show(this);
                 Point p = Location;
                 frm.Location = new Point(p.X + Size.Width - 310, p.Y + 220);
@@ -868,7 +865,7 @@ namespace BelviTro
             }
         }
 
-        private void button3_Click(object sender, EventArgs e)
+        private void btn_add_Click(object sender, EventArgs e)
         {
             sysMenu.Show(this, new Point(btn_add.Location.X, btn_add.Location.Y + btn_add.Size.Height));
         }

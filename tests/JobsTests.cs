@@ -219,7 +219,7 @@ namespace BelviTro.Tests
             using (Player player = new Player(StartTests.TvDpl, "DAUMPLAYLIST\n1*file*http://channel.example/a\n1*title*甲台\n"))
             {
                 player.Web.Pages["http://tvlist.example/tv/video.list"] += Dead;
-                Menu(player, "清空本地所有节目ToolStripMenuItem").PerformClick();
+                Menu(player, "从服务器同步节目ToolStripMenuItem").PerformClick();
                 Ui.Pump(() => player.Channels.Count() == 3);
                 Assert.Equal("3.丙台", player.Tree.Nodes[0].Nodes[1].Text);
             }
