@@ -60,11 +60,9 @@ namespace BelviTro
             {
                 return;
             }
-            var m = Program.Tvform.GetPlayer().GetDuration();
+            var duration = Program.Tvform.GetPlayer().GetDuration();
 
-            double d = m * time / 100;
-
-            Program.Tvform.GetPlayer().SetPlayTime(d);
+            Program.Tvform.GetPlayer().SetPlayTime(duration * time / 100);
         }
 
 
@@ -104,14 +102,14 @@ namespace BelviTro
             }
             bar_time.Enabled = true;
             double totalTime = Program.Tvform.GetPlayer().GetDuration();
-            double postTime = Program.Tvform.GetPlayer().GetPlayTime();
+            double playTime = Program.Tvform.GetPlayer().GetPlayTime();
             // Position as a percentage: 90 of 360 gives 25. Without a duration yet it is 0.
-            var duration = totalTime > 0 ? (int)((postTime / totalTime) * 100) : 0;
-            bar_time.Value = duration;
+            var position = totalTime > 0 ? (int)((playTime / totalTime) * 100) : 0;
+            bar_time.Value = position;
 
             // Reaching the exact end marks the item finished. A zero duration never counts as
             // ended.
-            if (postTime == totalTime && totalTime > 0)
+            if (playTime == totalTime && totalTime > 0)
             {
                 _playEnd = true;
             }
@@ -161,14 +159,14 @@ namespace BelviTro
 
         private void button_MouseHover(object sender, EventArgs e)
         {
-            var m = (PictureBox)sender;
-            m.BorderStyle = BorderStyle.FixedSingle;
+            var button = (PictureBox)sender;
+            button.BorderStyle = BorderStyle.FixedSingle;
         }
 
         private void button_MouseLeave(object sender, EventArgs e)
         {
-            var m = (PictureBox)sender;
-            m.BorderStyle = BorderStyle.None;
+            var button = (PictureBox)sender;
+            button.BorderStyle = BorderStyle.None;
         }
 
         private void b_volume_Click(object sender, EventArgs e)

@@ -12,9 +12,9 @@ namespace BelviTro
         private TvItem _tvItem;
         private string _oldGroup;
 
-        public EditForm(TreeNode item)
+        public EditForm(TreeNode node)
         {
-            _node = item;
+            _node = node;
             InitializeComponent();
         }
 
