@@ -56,21 +56,21 @@ namespace BelviTro {
             string str = YSFile.readFileToString(FrmItNotepad.AppPath + "server.dat", false, "1");
             if (!string.IsNullOrWhiteSpace(str)) {
                 List<TvItem> items = ParseTvList(content);
-                List<TvItem> items2 = ParseTvList(str);
-                int index = items.Count;
+                List<TvItem> cachedItems = ParseTvList(str);
+                int count = items.Count;
                 //比较前n个播放源是否发生变化
-                int sind = 0;
+                int same = 0;
                 try {
-                    for (int i = 0; i < index; i++) {
-                        if (items[i].Url.Equals(items2[i].Url)) {
-                            sind++;
+                    for (int i = 0; i < count; i++) {
+                        if (items[i].Url.Equals(cachedItems[i].Url)) {
+                            same++;
                         }
                     }
                 } catch (Exception) { }
                 result.Items = items;
                 // If the cache is longer but its first items.Count urls match, the result is not
-                // new. Empty content gives index 0 and is never new.
-                if (sind != index) {
+                // new. Empty content gives count 0 and is never new.
+                if (same != count) {
                     result.IsNew = true;
                 }
             } else {
