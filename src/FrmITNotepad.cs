@@ -147,10 +147,10 @@ namespace BelviTro
         private void FrmItNotepad_Load(object sender, EventArgs e)
         {
             string commandStr = Environment.CommandLine;
-            string[] ss = commandStr.Split('\"');
-            if (ss.Length > 3)
+            string[] parts = commandStr.Split('\"');
+            if (parts.Length > 3)
             {
-                string file = ss[3];
+                string file = parts[3];
                 if (File.Exists(file))
                 {
                     // The opened file replaces tv.dpl as the list source. _isExternalRun then
@@ -252,20 +252,20 @@ namespace BelviTro
                 {
                     List<TvItem> its = result.Items;
                     List<TvItem> newItems = new List<TvItem>();
-                    bool cur;
+                    bool exists;
                     // Each server item is compared against every local one. For n server items and
                     // m local items this is n × m comparisons, with exact string equality on Url.
                     foreach (TvItem tv in its)
                     {
-                        cur = false;
+                        exists = false;
                         foreach (TvItem tvT in TvItems)
                         {
                             if (tvT.Url == tv.Url)
                             {
-                                cur = true;
+                                exists = true;
                             }
                         }
-                        if (!cur)
+                        if (!exists)
                         {
                             newItems.Add(tv);
                         }
@@ -1043,18 +1043,18 @@ namespace BelviTro
             }
             List<TvItem> tvItems = NetUtil.ParseTvList(content);
             List<TvItem> newItems = new List<TvItem>();
-            bool cur;
+            bool exists;
             foreach (TvItem tv in tvItems)
             {
-                cur = false;
+                exists = false;
                 foreach (TvItem tvT in TvItems)
                 {
                     if (tvT.Url == tv.Url)
                     {
-                        cur = true;
+                        exists = true;
                     }
                 }
-                if (!cur)
+                if (!exists)
                 {
                     newItems.Add(tv);
                 }
